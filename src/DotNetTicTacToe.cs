@@ -62,6 +62,27 @@ namespace Garbelio.DotNetTicTacToe
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
+		/// <summary>
+		/// The main form: the board, the status lines and the File, Network and About menus. It
+		/// starts in local play with an empty board.
+		/// </summary>
+		public DotNetTicTacToe()
+		{
+			//
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
+			x = imageX.Image;
+			o = imageO.Image;
+			// Top-left corner of each 44 by 44 mark, row-major, inside its cell between the grid
+			// lines that wit_OnPaint draws.
+			int[] col = {2, 52, 102};
+			int[] row = {1, 47, 94};
+			for (int i=0; i<9; i++)
+				pos[i] = new Point(col[i%3], row[i/3]);
+			startNewGame();
+		}
+
 		private void startNewGame()
 		{
 			/*	
@@ -234,6 +255,184 @@ namespace Garbelio.DotNetTicTacToe
 		}
 
 		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(DotNetTicTacToe));
+			this.mainMenu1 = new System.Windows.Forms.MainMenu();
+			this.file = new System.Windows.Forms.MenuItem();
+			this.new_game = new System.Windows.Forms.MenuItem();
+			this.separator = new System.Windows.Forms.MenuItem();
+			this.exit_menu = new System.Windows.Forms.MenuItem();
+			this.network = new System.Windows.Forms.MenuItem();
+			this.connect = new System.Windows.Forms.MenuItem();
+			this.disconnect = new System.Windows.Forms.MenuItem();
+			this.separator2 = new System.Windows.Forms.MenuItem();
+			this.receive = new System.Windows.Forms.MenuItem();
+			this.separator3 = new System.Windows.Forms.MenuItem();
+			this.address_info = new System.Windows.Forms.MenuItem();
+			this.about = new System.Windows.Forms.MenuItem();
+			this.wit = new System.Windows.Forms.Panel();
+			this.status = new System.Windows.Forms.Label();
+			this.status2 = new System.Windows.Forms.Label();
+			this.imageX = new System.Windows.Forms.PictureBox();
+			this.imageO = new System.Windows.Forms.PictureBox();
+			this.SuspendLayout();
+			// 
+			// mainMenu1
+			// 
+			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.file,
+																					  this.network,
+																					  this.about});
+			// 
+			// file
+			// 
+			this.file.Index = 0;
+			this.file.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																				 this.new_game,
+																				 this.separator,
+																				 this.exit_menu});
+			this.file.Text = "File";
+			// 
+			// new_game
+			// 
+			this.new_game.Enabled = false;
+			this.new_game.Index = 0;
+			this.new_game.Text = "New game";
+			this.new_game.Click += new System.EventHandler(this.new_game_Click);
+			// 
+			// separator
+			// 
+			this.separator.Index = 1;
+			this.separator.Text = "-";
+			// 
+			// exit_menu
+			// 
+			this.exit_menu.Index = 2;
+			this.exit_menu.Text = "Exit";
+			this.exit_menu.Click += new System.EventHandler(this.CloseHandler);
+			// 
+			// network
+			// 
+			this.network.Index = 1;
+			this.network.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					this.connect,
+																					this.disconnect,
+																					this.separator2,
+																					this.receive,
+																					this.separator3,
+																					this.address_info});
+			this.network.Text = "Network";
+			// 
+			// connect
+			// 
+			this.connect.Index = 0;
+			this.connect.Text = "Connect...";
+			this.connect.Click += new System.EventHandler(this.connect_Click);
+			// 
+			// disconnect
+			// 
+			this.disconnect.Enabled = false;
+			this.disconnect.Index = 1;
+			this.disconnect.Text = "Disconnect";
+			this.disconnect.Click += new System.EventHandler(this.disconnect_Click);
+			// 
+			// separator2
+			// 
+			this.separator2.Index = 2;
+			this.separator2.Text = "-";
+			// 
+			// receive
+			// 
+			this.receive.Index = 3;
+			this.receive.Text = "Receive";
+			this.receive.Click += new System.EventHandler(this.ReceiveHandler);
+			// 
+			// separator3
+			// 
+			this.separator3.Index = 4;
+			this.separator3.Text = "-";
+			// 
+			// address_info
+			// 
+			this.address_info.Index = 5;
+			this.address_info.Text = "Address info";
+			this.address_info.Click += new System.EventHandler(this.address_info_Click);
+			// 
+			// about
+			// 
+			this.about.Index = 2;
+			this.about.Text = "About";
+			this.about.Click += new System.EventHandler(this.AboutHandler);
+			// 
+			// wit
+			// 
+			this.wit.BackColor = System.Drawing.Color.White;
+			this.wit.Location = new System.Drawing.Point(16, 16);
+			this.wit.Name = "wit";
+			this.wit.Size = new System.Drawing.Size(152, 144);
+			this.wit.TabIndex = 0;
+			this.wit.Paint += new System.Windows.Forms.PaintEventHandler(this.wit_OnPaint);
+			this.wit.MouseDown += new System.Windows.Forms.MouseEventHandler(this.wit_OnClick);
+			// 
+			// status
+			// 
+			this.status.Location = new System.Drawing.Point(16, 168);
+			this.status.Name = "status";
+			this.status.Size = new System.Drawing.Size(152, 16);
+			this.status.TabIndex = 1;
+			// 
+			// status2
+			// 
+			this.status2.Location = new System.Drawing.Point(16, 184);
+			this.status2.Name = "status2";
+			this.status2.Size = new System.Drawing.Size(152, 16);
+			this.status2.TabIndex = 2;
+			// 
+			// imageX
+			// 
+			this.imageX.Image = ((System.Drawing.Image)(resources.GetObject("imageX.Image")));
+			this.imageX.Location = new System.Drawing.Point(176, 16);
+			this.imageX.Name = "imageX";
+			this.imageX.Size = new System.Drawing.Size(44, 44);
+			this.imageX.TabIndex = 3;
+			this.imageX.TabStop = false;
+			this.imageX.Visible = false;
+			// 
+			// imageO
+			// 
+			this.imageO.Image = ((System.Drawing.Image)(resources.GetObject("imageO.Image")));
+			this.imageO.Location = new System.Drawing.Point(176, 64);
+			this.imageO.Name = "imageO";
+			this.imageO.Size = new System.Drawing.Size(44, 44);
+			this.imageO.TabIndex = 4;
+			this.imageO.TabStop = false;
+			this.imageO.Visible = false;
+			// 
+			// DotNetTicTacToe
+			// 
+			this.ClientSize = new System.Drawing.Size(184, 209);
+			this.Controls.AddRange(new System.Windows.Forms.Control[] {
+																		  this.imageO,
+																		  this.imageX,
+																		  this.status2,
+																		  this.status,
+																		  this.wit});
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+			this.MaximizeBox = false;
+			this.Menu = this.mainMenu1;
+			this.Name = "DotNetTicTacToe";
+			this.Text = "DotNetTicTacToe";
+			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.this_OnClick);
+			this.ResumeLayout(false);
+
+		}
+
 		/// <summary>
 		/// The main entry point for the application.
 		/// </summary>
