@@ -169,11 +169,9 @@ namespace Garbelio.DotNetTicTacToe
 					oor.Close();
 					oor = null;
 				}
-				if(t != null)
-				{
-					t.Abort();
-					t=null;
-				}
+				// The server or client thread ends by itself once its socket is closed (Thread.Abort
+				// crashes Mono here now and then).
+				t=null;
 				DisconnectMe();
 			}
 			catch
@@ -712,16 +710,20 @@ namespace Garbelio.DotNetTicTacToe
 				try
 				{
 					// Blocks until an opponent connects; closing oor from StopListening makes this
-					// throw, which leads to DisconnectMe.
+					// throw, and StopListening then calls DisconnectMe itself.
 					this.soc = oor.Accept();
-					status.Text = "Connected";
-					status2.Text = "Wait for opponents move";
-					receive.Enabled = false;
-					kruis = true;
-					laatstgezet = true;		//the first player to have his turn is the one with the crosses.
-					this.connected = true;
-					disconnect.Enabled = true;
-					startNewGame();
+					// The form is changed only on its own thread, which Invoke waits for.
+					this.Invoke(new MethodInvoker(delegate
+					{
+						status.Text = "Connected";
+						status2.Text = "Wait for opponents move";
+						receive.Enabled = false;
+						kruis = true;
+						laatstgezet = true;		//the first player to have his turn is the one with the crosses.
+						this.connected = true;
+						disconnect.Enabled = true;
+						startNewGame();
+					}));
 					while(connected == true)
 					{
 						byte[] data = new byte[1];
@@ -731,23 +733,25 @@ namespace Garbelio.DotNetTicTacToe
 						// clears connected and so ends this loop.
 						if(temp == 0)
 						{
-							this.DisconnectMe();
+							this.Invoke(new MethodInvoker(DisconnectMe));
 						}
 						else if((zet-48) >= 0 && (zet-48) < 9)
 						{
 							// Bytes other than the digits 0 to 9 are ignored.
-							this.sendPos((zet-48));
+							this.Invoke(new Action<int>(sendPos), zet-48);
 							Thread.Sleep(50);
 						}
 						else if((zet-48)==9)
 						{
-							this.startNewGame();
+							this.Invoke(new MethodInvoker(startNewGame));
 						}
 					}
 				}
 				catch(Exception)
 				{
-					this.DisconnectMe();
+					// A disconnect of the form's own has cleared connected before it closed the socket.
+					if(connected == true)
+						this.Invoke(new MethodInvoker(DisconnectMe));
 				}
 			}
 		}
@@ -761,12 +765,15 @@ namespace Garbelio.DotNetTicTacToe
 			{
 				// Runs after soc.Connect has already succeeded in connect_Click; this side moves
 				// first and places the x marks.
-				this.kruis = true;
-				this.connected = true;
-				laatstgezet = false;	//the player connected to the server has the Xs, to that end, you are the player with the O's.
-				status.Text = "Connected";
-				status2.Text = "Your move";
-				startNewGame();
+				this.Invoke(new MethodInvoker(delegate
+				{
+					this.kruis = true;
+					this.connected = true;
+					laatstgezet = false;	//the player connected to the server has the Xs, to that end, you are the player with the O's.
+					status.Text = "Connected";
+					status2.Text = "Your move";
+					startNewGame();
+				}));
 				while(connected == true)
 				{
 					byte[] data = new byte[1];
@@ -774,22 +781,24 @@ namespace Garbelio.DotNetTicTacToe
 					int zet = (int)data[0];
 					if(temp == 0)
 					{
-						this.DisconnectMe();
+						this.Invoke(new MethodInvoker(DisconnectMe));
 					}
 					else if((zet-48) >= 0 && (zet-48) < 9)
 					{
-						this.sendPos((zet-48));
+						this.Invoke(new Action<int>(sendPos), zet-48);
 						Thread.Sleep(50);
 					}
 					else if((zet-48)==9)
 					{
-						this.startNewGame();
+						this.Invoke(new MethodInvoker(startNewGame));
 					}
 				}
 			}
 			catch(Exception)
 			{
-				this.DisconnectMe();
+				// A disconnect of the form's own has cleared connected before it closed the socket.
+				if(connected == true)
+					this.Invoke(new MethodInvoker(DisconnectMe));
 			}
 		}
 
