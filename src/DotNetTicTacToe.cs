@@ -454,6 +454,7 @@ namespace Garbelio.DotNetTicTacToe
 			g.DrawLine(p, 0, 92, 152, 92);
 			g.DrawLine(p, 49, 0, 49, 144);
 			g.DrawLine(p, 98, 0, 98, 144);
+			p.Dispose();
 			for(int i=0; i<9; i++)
 			{
 				if(zet[i] == 'x')
@@ -692,6 +693,9 @@ namespace Garbelio.DotNetTicTacToe
 				}
 				catch(Exception)
 				{
+					// The socket of a failed attempt is closed, not left open.
+					if(soc != null)
+						soc.Close();
 					MessageBox.Show(this, "Could not connect to address.\r\nAddress failure or not receiving.","Error",MessageBoxButtons.OK);
 				}
 			}

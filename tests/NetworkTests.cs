@@ -13,6 +13,13 @@ namespace Garbelio.DotNetTicTacToe.Tests
 	/// </summary>
 	public class NetworkTests
 	{
+		public NetworkTests()
+		{
+			// The network threads must change the forms through Invoke; with this on, Mono throws
+			// where one touches a control straight from its own thread.
+			Control.CheckForIllegalCrossThreadCalls = true;
+		}
+
 		/// <summary>
 		/// Network > Connect... on the client; returns the address the dialog was prefilled with
 		/// once both sides are connected.
