@@ -578,15 +578,15 @@ namespace Garbelio.DotNetTicTacToe
 			}
 			else
 			{
-				// full becomes true once an empty cell is found, so false after the loop means all
-				// nine cells are taken without a winner: a draw.
-				bool full = false;
-				for(int j=0; j<9 && full == false; j++)
+				// emptyCell becomes true once an empty cell is found, so false after the loop means
+				// all nine cells are taken without a winner: a draw.
+				bool emptyCell = false;
+				for(int j=0; j<9 && emptyCell == false; j++)
 				{
 					if(zet[j] == '?')
-						full = true;
+						emptyCell = true;
 				}
-				if(full == false)
+				if(emptyCell == false)
 				{
 					new_game.Enabled = true;
 					status2.Text = "No winner this time!";
@@ -674,8 +674,8 @@ namespace Garbelio.DotNetTicTacToe
 					soc = new Socket(AddressFamily.InterNetwork,SocketType.Stream,ProtocolType.Tcp);		
 					// Only the first resolved address is tried, on the same fixed port the host
 					// listens on.
-					IPHostEntry localhost = Dns.Resolve(address);
-					IPAddress add = localhost.AddressList[0];
+					IPHostEntry remote = Dns.Resolve(address);
+					IPAddress add = remote.AddressList[0];
 					IPEndPoint endpoint = new IPEndPoint(add,port);
 					// Connect blocks until the host accepts or the attempt fails; the reading
 					// thread starts only after it succeeds.
@@ -731,11 +731,11 @@ namespace Garbelio.DotNetTicTacToe
 					while(connected == true)
 					{
 						byte[] data = new byte[1];
-						int temp = soc.Receive(data);
+						int received = soc.Receive(data);
 						int zet = (int)data[0];
 						// Zero bytes read means the opponent closed the connection; DisconnectMe
 						// clears connected and so ends this loop.
-						if(temp == 0)
+						if(received == 0)
 						{
 							this.Invoke(new MethodInvoker(DisconnectMe));
 						}
@@ -781,9 +781,9 @@ namespace Garbelio.DotNetTicTacToe
 				while(connected == true)
 				{
 					byte[] data = new byte[1];
-					int temp = soc.Receive(data);
+					int received = soc.Receive(data);
 					int zet = (int)data[0];
-					if(temp == 0)
+					if(received == 0)
 					{
 						this.Invoke(new MethodInvoker(DisconnectMe));
 					}
