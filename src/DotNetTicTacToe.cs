@@ -540,7 +540,7 @@ namespace Garbelio.DotNetTicTacToe
 				//Order new game from the remote player
 				byte[] data = new byte[1];
 				// Byte 57 is the digit 9; the receive loops map it to startNewGame.
-				data[0]=(byte)57;
+				data[0]=57;
 				soc.Send(data);
 			}
 
@@ -732,7 +732,7 @@ namespace Garbelio.DotNetTicTacToe
 					{
 						byte[] data = new byte[1];
 						int received = soc.Receive(data);
-						int zet = (int)data[0];
+						int zet = data[0];
 						// Zero bytes read means the opponent closed the connection; DisconnectMe
 						// clears connected and so ends this loop.
 						if(received == 0)
@@ -782,7 +782,7 @@ namespace Garbelio.DotNetTicTacToe
 				{
 					byte[] data = new byte[1];
 					int received = soc.Receive(data);
-					int zet = (int)data[0];
+					int zet = data[0];
 					if(received == 0)
 					{
 						this.Invoke(new MethodInvoker(DisconnectMe));
